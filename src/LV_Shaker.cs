@@ -1,0 +1,83 @@
+using UnityEngine;
+
+/// <summary>
+/// Jitters camTransform each frame for shakeDuration seconds, then restores the duration.
+/// </summary>
+public class LV_Shaker : MonoBehaviour 
+{
+    private float fInitialDuration;
+    public bool isShaking;
+    public float shakeDuration;
+    public float shakeAmount = 0.7f;
+    public float decreaseFactor = 1.0f;
+    public Transform camTransform;
+    [SerializeField] private bool isPosZStatic;
+    [SerializeField] private float staticPosY;
+
+    void Awake()
+    {
+        if (camTransform == null)
+        {
+            camTransform = GetComponent(typeof(Transform)) as Transform;
+        }
+    }
+
+    void OnEnable()
+    {
+        // Stored on enable so each shake restarts from the same length.
+        fInitialDuration = shakeDuration;
+    }
+
+    void Update()
+    {
+        if (isShaking)
+        {
+            ShakeSelf();
+        }
+    }
+
+    public void ChangeShakeBool(bool isShakin)
+    {
+        isShaking = isShakin;
+    }
+
+    public void ShakeSelf()
+    {
+        if(shakeDuration > 0)
+        {
+            // Offsets accumulate, so the camera drifts rather than returning to its start.
+            camTransform.localPosition += Random.insideUnitSphere * shakeAmount;
+
+            // decreaseFactor 2 ends a 1 s shake in 0.5 s.
+            shakeDuration -= Time.deltaTime * decreaseFactor;
+        }
+
+        else
+        {
+            // Duration is reset so the next ChangeShakeBool(true) shakes again.
+            isShaking = false;
+            shakeDuration = fInitialDuration;
+
+            // Despite the name, this flag gates resetting the Y position.
+            if(isPosZStatic)
+            {
+                ReturnToStaticPosY();
+            }
+        }
+    }
+
+    public void ChangeShakeDuration(float duration)
+    {
+        shakeDuration = duration;
+    }
+
+    public void ReturnToStaticPosY()
+    {
+        camTransform.localPosition = new Vector3(camTransform.localPosition.x, staticPosY, camTransform.localPosition.z);
+    }
+
+    public void ChangeIsPosYStatic(bool isYStatic)
+    {
+        isPosZStatic = isYStatic;
+    }
+}
