@@ -1,0 +1,23 @@
+// Stand-in for UnityEngine.Debug: the console is standard output.
+using System;
+
+namespace UnityEngine
+{
+    public static class Debug
+    {
+        public static void Log(object message)
+        {
+            Console.WriteLine(message);
+        }
+
+        public static void LogError(object message)
+        {
+            Console.WriteLine("Error: " + message);
+        }
+
+        // Nothing is drawn here.
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color)
+        {
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using UnityEngine;
+using UnityEngine.Events;
+using Xunit;
+
+// The engine stand-in is one static world, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// What the job tests share: a fresh engine for each test, components built as a scene builds
+// them, and UnityEvents that a test listens to.
+public abstract class TestHelper
+{
+    protected TestHelper()
+    {
+        Engine.Reset();
+    }
+
+    // A new object holding T, with its fields set before Awake and OnEnable, as a scene loads.
+    protected static T Make<T>(params object[] fields) where T : Component
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        go.SetActive(false);
+        T component = Add<T>(go, fields);
+        go.SetActive(true);
+        return component;
+    }
+
+    // Adds T to go and sets its fields, given as name, value, name, value...
+    protected static T Add<T>(GameObject go, params object[] fields) where T : Component
+    {
+        T component = go.AddComponent<T>();
+        for (int i = 0; i < fields.Length; i += 2)
+        {
+            Engine.Set(component, (string)fields[i], fields[i + 1]);
+        }
+        return component;
+    }
+
+    // A UnityEvent wired to action, as the inspector wires a persistent call.
+    protected static UnityEvent On(Action action)
+    {
+        UnityEvent unityEvent = new UnityEvent();
+        unityEvent.AddListener(() => action());
+        return unityEvent;
+    }
+
+    protected static void Steps(int frames, float seconds)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            Engine.Step(seconds);
+        }
+    }
+
+    protected static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.True((expected - actual).magnitude < 1e-3f, "expected " + expected + ", got " + actual);
+    }
+}
