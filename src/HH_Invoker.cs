@@ -16,9 +16,15 @@ public class HH_Invoker : MonoBehaviour
 
     public void InvokeMethods()
     {
+        // With isWaitingForAFrame, the run comes one frame later.
         if (isWaitingForAFrame)
             StartCoroutine(WaitForAFrame());
-        
+        else
+            RunMethods();
+    }
+
+    private void RunMethods()
+    {
         // When isInvokedAtLeastOneTime is set and isRecursive is off, later calls do nothing, even
         // after SetIsInvoked(false).
         if (!isInvokedAtLeastOneTime || isRecursive)
@@ -54,5 +60,6 @@ public class HH_Invoker : MonoBehaviour
     IEnumerator WaitForAFrame()
     {
         yield return 0;
+        RunMethods();
     }
 }

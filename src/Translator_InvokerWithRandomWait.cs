@@ -28,12 +28,11 @@ public class Translator_InvokerWithRandomWait : MonoBehaviour
 
     /// <summary>
     /// Each pass waits a random time between minWaitTime and maxWaitTime, invokes, then starts a
-    /// new coroutine. The &lt;= check allows howManyTimesToInvoke + 1 calls, so 3 gives 4. The
-    /// count then resets for the next start.
+    /// new coroutine, howManyTimesToInvoke times in all. The count then resets for the next start.
     /// </summary>
     IEnumerator StartInvokingCo()
     {
-        if(invoked <= howManyTimesToInvoke)
+        if(invoked < howManyTimesToInvoke)
         {
             invoked++;
             yield return new WaitForSeconds(ReturnRandTime());

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.Events;
 using Xunit;
@@ -50,6 +51,23 @@ public abstract class TestHelper
         {
             Engine.Step(seconds);
         }
+    }
+
+    // What action writes to the console (Debug.Log).
+    protected static string Output(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter captured = new StringWriter();
+        Console.SetOut(captured);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return captured.ToString();
     }
 
     protected static void Near(Vector3 expected, Vector3 actual)
