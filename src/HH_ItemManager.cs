@@ -47,9 +47,7 @@ public class HH_ItemManager : MonoBehaviour
             {
                 for (int j = 0; j < itemsInfo.Length; j++)
                 {
-                    // Restore compares the saved string with itemName, but PutItemInInventory
-                    // saves the texture name, so a slot comes back only when the two names are
-                    // equal.
+                    // PutItemInInventory saves the item's name, which is compared here.
                     if (itemsInfo[j].itemName == PlayerPrefs.GetString("InventorySlot" + i.ToString()))
                     {
                         itemImageSlot[i].texture = itemsInfo[j].itemUiImageSource;
@@ -118,7 +116,7 @@ public class HH_ItemManager : MonoBehaviour
                 objPicker.SetTriggeredObj(null);
 
                 PlayerPrefs.SetInt("isItem" + itemsInfo[itemNum].itemName + "Unlocked", 1);
-                PlayerPrefs.SetString("InventorySlot" + i.ToString(), itemsInfo[itemNum].itemUiImageSource.name);
+                PlayerPrefs.SetString("InventorySlot" + i.ToString(), itemsInfo[itemNum].itemName);
 
                 pickupSound.Play();
             }

@@ -90,11 +90,13 @@ public class HH_PlayerSkillManager : MonoBehaviour
     {
         if (bCanUseSkill)
         {
-            // Only skill 0 ever counts its cooldown down; other skills stay on cooldown once they
-            // enter it.
-            if (arrBIsSkillAvailable[0] && arrBIsOnCooltime[0])
+            // Every available skill on cooldown counts it down.
+            for (int i = 0; i < arrBIsSkillAvailable.Length; i++)
             {
-                CoolOff(0);
+                if (arrBIsSkillAvailable[i] && arrBIsOnCooltime[i])
+                {
+                    CoolOff(i);
+                }
             }
             ActivateSkill();
         }
@@ -317,6 +319,7 @@ public class HH_PlayerSkillManager : MonoBehaviour
 
     public void OnPunch()
     {
+        methodsOnPunch.Invoke();
     }
 
     public bool GetIsPunching()

@@ -24,12 +24,13 @@ public class RR_InvokerOnChildActivation : HH_Invoker
             if(child.gameObject.activeSelf == hasToBeActiveToInvoke && child.gameObject.name == childName)
             {
                 InvokeMethods();
+                break;
             }
         }
     }
 
     /// <summary>
-    /// Returns the last child checked, which is not necessarily the one that matched.
+    /// Returns the child that matched on the last enter.
     /// </summary>
     protected Transform GetTriggeredChild()
     {

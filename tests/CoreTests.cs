@@ -8,12 +8,12 @@ public class CoreTests : TestHelper
     public void InvokerRunsOnceUnlessRecursive()
     {
         int runs = 0;
-        HH_Invoker once = Make<HH_Invoker>("methods", On(() => runs++));
+        var once = Make<HH_Invoker>("methods", On(() => runs++));
         once.InvokeMethods();
         once.InvokeMethods();
         Assert.Equal(1, runs);
 
-        HH_Invoker always = Make<HH_Invoker>("methods", On(() => runs++), "isRecursive", true);
+        var always = Make<HH_Invoker>("methods", On(() => runs++), "isRecursive", true);
         always.InvokeMethods();
         always.InvokeMethods();
         Assert.Equal(3, runs);
@@ -70,7 +70,7 @@ public class CoreTests : TestHelper
     {
         int declined = 0;
         Text display = new GameObject("Balance").AddComponent<Text>();
-        HH_EconomyManager wallet = Make<HH_EconomyManager>("balanceDisplay", display, "defaultBalance", 5f,
+        var wallet = Make<HH_EconomyManager>("balanceDisplay", display, "defaultBalance", 5f,
             "transactionInfo", new object[]
             {
                 new { transactionName = "Door", amountToAdd = -8f, methodsOnDeclined = On(() => declined++) },

@@ -8,7 +8,7 @@ public class InvokerTests : TestHelper
     public void WaitingInvokerRunsOneFrameLater()
     {
         int runs = 0;
-        HH_Invoker invoker = Make<HH_Invoker>("methods", On(() => runs++), "isWaitingForAFrame", true);
+        var invoker = Make<HH_Invoker>("methods", On(() => runs++), "isWaitingForAFrame", true);
         invoker.InvokeMethods();
         Assert.Equal(0, runs);
         Engine.Step(0.1f);
@@ -54,7 +54,7 @@ public class InvokerTests : TestHelper
     public void TimerWithoutBaseIsRearmedByEnable()
     {
         int runs = 0;
-        HH_InvokerOnTimeWithNoInherit timer = Make<HH_InvokerOnTimeWithNoInherit>("methods", On(() => runs++), "waitTime", 0.5f);
+        var timer = Make<HH_InvokerOnTimeWithNoInherit>("methods", On(() => runs++), "waitTime", 0.5f);
         Steps(4, 0.25f);
         Assert.Equal(1, runs);
         timer.gameObject.SetActive(false);
@@ -79,7 +79,7 @@ public class InvokerTests : TestHelper
     public void CountInvokerRunsAtItsCountAndStartsAgain()
     {
         int runs = 0;
-        HH_InvokerByNumCount counter = Make<HH_InvokerByNumCount>("methods", On(() => runs++), "countToInvoke", 2, "isRecursive", true);
+        var counter = Make<HH_InvokerByNumCount>("methods", On(() => runs++), "countToInvoke", 2, "isRecursive", true);
         counter.AddCount(1);
         Engine.Step(0.1f);
         Assert.Equal(0, runs);
@@ -100,8 +100,8 @@ public class InvokerTests : TestHelper
             new { countForInvoking = 2, methods = On(() => order += "a") },
             new { countForInvoking = 1, methods = On(() => order += "b") }
         };
-        RR_ArrInvokerByNumCount once = Make<RR_ArrInvokerByNumCount>("invokeInfo", groups, "isToInvokeOnEnable", true);
-        RR_ArrInvokerByNumCount repeating = Make<RR_ArrInvokerByNumCount>("invokeInfo", groups, "isRepeatative", true);
+        var once = Make<RR_ArrInvokerByNumCount>("invokeInfo", groups, "isToInvokeOnEnable", true);
+        var repeating = Make<RR_ArrInvokerByNumCount>("invokeInfo", groups, "isRepeatative", true);
         repeating.StartInvoke();
         foreach (int count in new[] { 2, 1, 2 })
         {
@@ -158,7 +158,7 @@ public class InvokerTests : TestHelper
     public void BoolInvokerRunsByIndexAndWhenAllAgree()
     {
         string order = "";
-        HH_InvokerByBool invoker = Make<HH_InvokerByBool>(
+        var invoker = Make<HH_InvokerByBool>(
             "Conditions", new[] { new { isTrue = false }, new { isTrue = false } },
             "methodsIfTrue", new[] { On(() => order += "T0"), On(() => order += "T1") },
             "methodsIfFalse", new[] { On(() => order += "F0"), On(() => order += "F1") });
@@ -176,7 +176,7 @@ public class InvokerTests : TestHelper
     public void ConditionInvokerNeedsAllConditionsInOneFrame()
     {
         int runs = 0;
-        HH_InvokerOnCondition invoker = Make<HH_InvokerOnCondition>(
+        var invoker = Make<HH_InvokerOnCondition>(
             "Conditions", new[] { new { isTrue = false }, new { isTrue = false } },
             "conditionsToInvoke", new[] { true, true }, "methods", On(() => runs++), "isToResetOnEveryFrame", true);
         invoker.ChangeConditionToTrue(0);
@@ -194,7 +194,7 @@ public class InvokerTests : TestHelper
     public void FrameSequencerRunsEntriesInTurnAndWraps()
     {
         string order = "";
-        HH_InvokeSequencer sequencer = Make<HH_InvokeSequencer>("invokeInfo", new[]
+        var sequencer = Make<HH_InvokeSequencer>("invokeInfo", new[]
         {
             new { nFramesToWait = 0, methods = On(() => order += "a") },
             new { nFramesToWait = 2, methods = On(() => order += "b") }
@@ -246,7 +246,7 @@ public class InvokerTests : TestHelper
     public void SwitcherRunsTheNextGroupEachCall()
     {
         string order = "";
-        RQ_InvokeSwitcher switcher = Make<RQ_InvokeSwitcher>("invokeInfos", new[] { new { methods = On(() => order += "a") }, new { methods = On(() => order += "b") } });
+        var switcher = Make<RQ_InvokeSwitcher>("invokeInfos", new[] { new { methods = On(() => order += "a") }, new { methods = On(() => order += "b") } });
         switcher.InvokeNextMethods();
         switcher.InvokeNextMethods();
         switcher.InvokeNextMethods();
@@ -257,8 +257,8 @@ public class InvokerTests : TestHelper
     public void MethodContainerRunsOnceUntilReenabledOrEachCall()
     {
         string order = "";
-        HH_MethodContainer container = Make<HH_MethodContainer>("arrMethods", new[] { On(() => order += "a"), On(() => order += "b") });
-        HH_MethodContainer recursive = Make<HH_MethodContainer>("arrMethods", new[] { On(() => order += "r") }, "isRecursive", true);
+        var container = Make<HH_MethodContainer>("arrMethods", new[] { On(() => order += "a"), On(() => order += "b") });
+        var recursive = Make<HH_MethodContainer>("arrMethods", new[] { On(() => order += "r") }, "isRecursive", true);
         container.InvokeAllMethods();
         container.InvokeAllMethods();
         recursive.InvokeAllMethods();
@@ -275,7 +275,7 @@ public class InvokerTests : TestHelper
         int first = 0;
         int second = 0;
         Random.InitState(3);
-        EM_InvokerRandomMethods invoker = Make<EM_InvokerRandomMethods>("methods", new[] { On(() => first++), On(() => second++) }, "isRecursive", true);
+        var invoker = Make<EM_InvokerRandomMethods>("methods", new[] { On(() => first++), On(() => second++) }, "isRecursive", true);
         for (int i = 0; i < 20; i++)
         {
             invoker.InvokeRandomMethods();
@@ -290,7 +290,7 @@ public class InvokerTests : TestHelper
         int runs = 0;
         GameObject lamp = new GameObject("Lamp");
         lamp.SetActive(false);
-        EM_InvokerOnWhetherActivated invoker = Make<EM_InvokerOnWhetherActivated>("obj", lamp, "methods", On(() => runs++), "isRecursive", true);
+        var invoker = Make<EM_InvokerOnWhetherActivated>("obj", lamp, "methods", On(() => runs++), "isRecursive", true);
         invoker.InvokeIfActivated();
         lamp.SetActive(true);
         invoker.InvokeIfActivated();
@@ -315,7 +315,7 @@ public class InvokerTests : TestHelper
     public void TranslatorInvokerRunsTheGivenNumberOfTimes()
     {
         int runs = 0;
-        Translator_InvokerWithRandomWait invoker = Make<Translator_InvokerWithRandomWait>("minWaitTime", 0.5f, "maxWaitTime", 1f, "howManyTimesToInvoke", 3, "methods", On(() => runs++));
+        var invoker = Make<Translator_InvokerWithRandomWait>("minWaitTime", 0.5f, "maxWaitTime", 1f, "howManyTimesToInvoke", 3, "methods", On(() => runs++));
         invoker.StartRandomInvoking();
         Engine.Step(0.25f);
         Assert.Equal(0, runs);
@@ -330,7 +330,7 @@ public class InvokerTests : TestHelper
         GameObject go = new GameObject("Volume");
         go.SetActive(false);
         go.AddComponent<Slider>().value = 0.5f;
-        LV_InvokerOnSlideValue invoker = Add<LV_InvokerOnSlideValue>(go, "methods", On(() => order += "more"), "methodsOnLessValue", On(() => order += "less"));
+        var invoker = Add<LV_InvokerOnSlideValue>(go, "methods", On(() => order += "more"), "methodsOnLessValue", On(() => order += "less"));
         go.SetActive(true);
         invoker.CompareValues(0.3f);
         invoker.CompareValues(0.5f);
@@ -342,7 +342,7 @@ public class InvokerTests : TestHelper
     {
         int runs = 0;
         PlayerPrefs.SetString("door", "open");
-        RR_InvokerOnPlayerPrefsStringValue invoker = Make<RR_InvokerOnPlayerPrefsStringValue>("methods", On(() => runs++), "isRecursive", true);
+        var invoker = Make<RR_InvokerOnPlayerPrefsStringValue>("methods", On(() => runs++), "isRecursive", true);
         invoker.InvokerOnStringValue("door;shut");
         invoker.InvokerOnStringValue("door;open");
         Assert.Equal(1, runs);

@@ -45,6 +45,19 @@ public abstract class TestHelper
         return unityEvent;
     }
 
+    protected static T New<T>(string name) where T : Component
+    {
+        return new GameObject(name).AddComponent<T>();
+    }
+
+    // An object with a box collider, to enter triggers and block rays.
+    protected static Collider Body(string name, string tag = "Untagged")
+    {
+        GameObject go = new GameObject(name);
+        go.tag = tag;
+        return go.AddComponent<BoxCollider>();
+    }
+
     protected static void Steps(int frames, float seconds)
     {
         for (int i = 0; i < frames; i++)
