@@ -35,11 +35,13 @@ public class B_RandomMoveManager : MonoBehaviour
             StartMoving();
             if (null != objToMove)
             {
+                startPosition = objToMove.position;
                 // The two-argument Vector3 leaves z at 0, and only the X and Y ranges apply here.
                 targetPosition = new Vector3(objToMove.position.x + Random.Range(minXMoveDistance, maxXMoveDistance), objToMove.position.y + Random.Range(minYMoveDistance, maxYMoveDistance));
             }
             else if (null != goToMove)
             {
+                startPosition = goToMove.position;
                 // A plain Transform keeps its y and moves on X and Z, so the Y range goes unused.
                 targetPosition = new Vector3(goToMove.position.x + Random.Range(minXMoveDistance, maxXMoveDistance),
                 goToMove.position.y,

@@ -87,4 +87,10 @@ public abstract class TestHelper
     {
         Assert.True((expected - actual).magnitude < 1e-3f, "expected " + expected + ", got " + actual);
     }
+
+    // The same rotation, whichever sign the quaternion has.
+    protected static void Near(Quaternion expected, Quaternion actual)
+    {
+        Assert.True(0.9999f < Math.Abs(expected.x * actual.x + expected.y * actual.y + expected.z * actual.z + expected.w * actual.w), "expected " + expected.eulerAngles + ", got " + actual.eulerAngles);
+    }
 }
