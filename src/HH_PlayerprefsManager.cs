@@ -38,8 +38,9 @@ public class HH_PlayerprefsManager : MonoBehaviour
     {
         for (int i = 0; i < intItmes.Length; i++)
         {
-            // keyName is ignored; every configured key whose value is 1 has its own event invoked.
-            if ((PlayerPrefs.HasKey(intItmes[i].key))
+            // Only the item whose key is keyName has its event invoked, when its value is 1.
+            if ((keyName == intItmes[i].key)
+                && (PlayerPrefs.HasKey(intItmes[i].key))
                 && (1 == PlayerPrefs.GetInt(intItmes[i].key)))
             {
                 intItmes[i].methods.Invoke();
@@ -51,7 +52,8 @@ public class HH_PlayerprefsManager : MonoBehaviour
     {
         for (int i = 0; i < intItmes.Length; i++)
         {
-            if ((PlayerPrefs.HasKey(intItmes[i].key))
+            if ((keyName == intItmes[i].key)
+                && (PlayerPrefs.HasKey(intItmes[i].key))
                 && (0 == PlayerPrefs.GetInt(intItmes[i].key)))
             {
                 intItmes[i].methods.Invoke();
