@@ -49,6 +49,7 @@ namespace UnityEngine
     }
 }
 
+// HH_InvokerByPositionCheck imports this namespace and uses nothing from it.
 namespace UnityEngine.Serialization
 {
     [AttributeUsage(AttributeTargets.Field)]

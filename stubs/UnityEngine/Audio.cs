@@ -48,6 +48,7 @@ namespace UnityEngine
     }
 }
 
+// HH_ItemManager imports this namespace and uses nothing from it.
 namespace UnityEngine.Audio
 {
     public class AudioMixer : Object

@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine.Color: a mutable RGBA value, not clamped.
-using System.Globalization;
-
 namespace UnityEngine
 {
     public struct Color
@@ -18,17 +16,7 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public Color(float r, float g, float b)
-            : this(r, g, b, 1f)
-        {
-        }
-
         public static Color red => new Color(1f, 0f, 0f, 1f);
         public static Color white => new Color(1f, 1f, 1f, 1f);
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-        }
     }
 }

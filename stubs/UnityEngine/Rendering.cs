@@ -45,11 +45,6 @@ namespace UnityEngine
                 }
                 return instance;
             }
-            set
-            {
-                instance = value;
-                sharedMaterial = value;
-            }
         }
     }
 
