@@ -50,6 +50,7 @@ public class B_RandomMoveManager : MonoBehaviour
             duration = Random.Range(minMoveDuration, maxMoveDuration);
         }
         elapsedTime = 0f;
+        interpolationRatio = 0f;
     }
     private void OnDisable()
     {
@@ -101,6 +102,8 @@ public class B_RandomMoveManager : MonoBehaviour
     public void StopMoving()
     {
         isMoving = false;
+        elapsedTime = 0f;
+        interpolationRatio = 0f;
         // Records the current position as the start for the next glide.
         if (null != objToMove)
         {

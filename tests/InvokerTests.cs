@@ -69,6 +69,9 @@ public class InvokerTests : TestHelper
         int runs = 0;
         Time.timeScale = 0f;
         Make<RR_InvokerOnFixedTime>("methods", On(() => runs++), "waitTime", 1f);
+        Steps(4, 0.25f);
+        Assert.Equal(0, runs);
+        Time.timeScale = 0.5f;
         Steps(3, 0.25f);
         Assert.Equal(0, runs);
         Engine.Step(0.25f);

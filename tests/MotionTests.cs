@@ -18,6 +18,17 @@ public class MotionTests : TestHelper
         mover.StopMoving();
         Engine.Step(0.5f);
         Near(new Vector3(13f, 0f, 0f), boat.position);
+        mover.StartMoving();
+        Steps(2, 0.5f);
+        Near(new Vector3(14f, 0f, 0f), boat.position);
+        mover.StopMoving();
+        mover.StartMoving();
+        Engine.Step(0.25f);
+        Near(new Vector3(14.25f, 0f, 0f), boat.position);
+        mover.gameObject.SetActive(false);
+        mover.gameObject.SetActive(true);
+        Engine.Step(0.25f);
+        Near(new Vector3(14.75f, 0f, 0f), boat.position);
     }
 
     [Fact]
@@ -88,8 +99,8 @@ public class MotionTests : TestHelper
         Near(Quaternion.identity, box.transform.rotation);
         var setter = Make<TG_RotationSetter>("targetGO", box, "targetRotation", new Vector3(0.5f, 0f, 0f));
         setter.ChangeLocalRotation();
-        Assert.Equal(0.5f, box.transform.localRotation.x);
-        Assert.Equal(1f, box.transform.localRotation.w);
+        Assert.Equal(0.4472f, box.transform.localRotation.x, 4);
+        Assert.Equal(0.8944f, box.transform.localRotation.w, 4);
         var spinner = Make<HH_RotationManager>("rotationAmount", new Vector3(0f, 90f, 0f));
         Engine.Step(0.1f);
         Near(Quaternion.Euler(0f, 90f, 0f), spinner.transform.rotation);

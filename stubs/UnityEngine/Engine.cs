@@ -19,7 +19,8 @@ namespace UnityEngine
         public static List<string> OpenedURLs { get; } = new List<string>();
         public static bool IsQuitRequested { get; internal set; }
 
-        // One frame: FixedUpdate, Update, coroutines, LateUpdate, then end-of-frame coroutines.
+        // One frame: FixedUpdate (none while timeScale is 0, as in Unity), Update, coroutines,
+        // LateUpdate, then end-of-frame coroutines.
         public static void Step(float seconds)
         {
             SceneManager.CompletePendingLoad();
@@ -29,7 +30,10 @@ namespace UnityEngine
             Time.scaledTime += Time.deltaTime;
             Time.realTime += seconds;
             Input.BeginFrame();
-            Run("FixedUpdate");
+            if (0f != Time.timeScale)
+            {
+                Run("FixedUpdate");
+            }
             Run("Update");
             Resume(false);
             Run("LateUpdate");

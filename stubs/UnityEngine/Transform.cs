@@ -15,14 +15,25 @@ namespace UnityEngine
     {
         internal Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
+        private Quaternion localRotationValue = Quaternion.identity;
 
         internal Transform()
         {
         }
 
         public Vector3 localPosition { get; set; }
-        public Quaternion localRotation { get; set; } = Quaternion.identity;
         public Vector3 localScale { get; set; } = Vector3.one;
+
+        // Kept as a unit quaternion, as Unity keeps it: a raw quaternion set here is normalised.
+        public Quaternion localRotation
+        {
+            get { return localRotationValue; }
+            set
+            {
+                float norm = (float)System.Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
+                localRotationValue = new Quaternion(value.x / norm, value.y / norm, value.z / norm, value.w / norm);
+            }
+        }
 
         public Transform parent
         {
