@@ -33,6 +33,7 @@ public class EM_ObjScaleManager : MonoBehaviour
     public void StartScaling(float duration)
     {
         isToScale = true;
+        elapsedTime = 0f;
         // duration is in scaled seconds and divides every step, so it must be above zero.
         timeToScale = duration;
         // The delta is fixed from the scale at call time: current 1 and result 3 give 2, added at
@@ -53,6 +54,7 @@ public class EM_ObjScaleManager : MonoBehaviour
             // Prevent Overformation
             if(elapsedTime >= timeToScale)
             {
+                trToBeModified.localScale = resultScale;
                 isToScale = false;
                 elapsedTime = 0;
             }

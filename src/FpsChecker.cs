@@ -15,7 +15,7 @@ public class FpsChecker : MonoBehaviour
     {
         // Needs a Text on the same GameObject.
         bpmDisplay = GetComponent<Text>();
-        frameCount = -1;
+        frameCount = 0;
     }
     // Count and on one second passage, update text on canvas and reset count
     private void Update()
@@ -29,7 +29,7 @@ public class FpsChecker : MonoBehaviour
             elapsedTime = 0;
 
             bpmDisplay.text = frameCount.ToString();
-            frameCount = -1;
+            frameCount = 0;
         }
 
         if (isToggledOnInput == true && Input.GetKeyDown(KeyCode.P) == true)

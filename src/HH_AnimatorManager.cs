@@ -84,7 +84,7 @@ public class HH_AnimatorManager : MonoBehaviour
 
     public void StopAnimator()
     {
-        animator.StopPlayback();
+        animator.speed = 0f;
     }
 
     public void DeactivateAnimator()

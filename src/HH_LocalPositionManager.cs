@@ -32,8 +32,7 @@ public class HH_LocalPositionManager : MonoBehaviour
 
     public virtual void SetRot()
     {
-        // Writes raw quaternion components, not Euler angles; targetRot (0,0,0) with w 1 gives
-        // identity, but other values are not degrees.
-        obj.localRotation = new Quaternion(targetRot.x, targetRot.y, targetRot.z, obj.localRotation.w);
+        // targetRot holds Euler angles in degrees.
+        obj.localRotation = Quaternion.Euler(targetRot);
     }
 }

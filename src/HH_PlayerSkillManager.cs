@@ -267,6 +267,7 @@ public class HH_PlayerSkillManager : MonoBehaviour
             if(listFSkillElapsedTime[i] > arrFSkillActTime[i])
             {
                 arrBIsSkillActivated[i] = false;
+                arrGoSkillObjs[i].SetActive(false);
                 listFSkillElapsedTime[i] = 0;
                 goPlayerShield.SetActive(false);
                 arrBIsOnCooltime[i] = true;

@@ -7,12 +7,12 @@ public class HH_SoundVolumeSetter : MonoBehaviour
 
     private void OnEnable()
     {
-        // GetFloat returns 0 when the key was never saved, so a first run starts muted.
-        AudioListener.volume = PlayerPrefs.GetFloat("SoundVolume");
+        // A first run, with nothing saved, starts at full volume.
+        AudioListener.volume = PlayerPrefs.GetFloat("SoundVolume", 1f);
 
         if(null != slider)
         {
-            slider.value = PlayerPrefs.GetFloat("SoundVolume");
+            slider.value = PlayerPrefs.GetFloat("SoundVolume", 1f);
         }
     }
 

@@ -38,8 +38,7 @@ public class HH_TextFader : MonoBehaviour
 
     private void FadeOutText()
     {
-        // Alpha is not clamped and the flags stay set, so it keeps moving past 0 or 1 until the
-        // other fade starts.
+        // Alpha stays within 0 to 1; the flags stay set until the other fade starts.
         if (isFadingOut)
         {
             if (null == txt)
@@ -49,7 +48,7 @@ public class HH_TextFader : MonoBehaviour
 
             // With fadeTime 2 at 60 fps each frame removes about 0.0083 alpha, reaching 0 from 1
             // in 2 s.
-            txt.color = new Color(txt.color.r, txt.color.g, txt.color.b, txt.color.a - (Time.deltaTime / fadeTime));
+            txt.color = new Color(txt.color.r, txt.color.g, txt.color.b, Mathf.Clamp(txt.color.a - (Time.deltaTime / fadeTime), 0f, 1f));
         }
 
         else if(isFadingIn)
@@ -59,7 +58,7 @@ public class HH_TextFader : MonoBehaviour
                 GetTxt();
             }
 
-            txt.color = new Color(txt.color.r, txt.color.g, txt.color.b, txt.color.a + (Time.deltaTime / fadeTime));
+            txt.color = new Color(txt.color.r, txt.color.g, txt.color.b, Mathf.Clamp(txt.color.a + (Time.deltaTime / fadeTime), 0f, 1f));
         }
     }
 

@@ -19,7 +19,7 @@ public class HH_TmpManager : MonoBehaviour
 
     public void AddStrikeThrough()
     {
-        // Replaces the whole fontStyle, so bold or italic set earlier is dropped.
-        textComponent.fontStyle = FontStyles.Strikethrough;
+        // Adds to the fontStyle, so bold or italic set earlier is kept.
+        textComponent.fontStyle |= FontStyles.Strikethrough;
     }
 }

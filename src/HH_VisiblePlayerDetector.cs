@@ -49,9 +49,9 @@ public class HH_VisiblePlayerDetector : HH_Invoker
                     {
                         InvokeMethods();
                         // Set once and never reset, so this fires at most once per component
-                        // lifetime; multiple matching meshes can invoke more than once in that
-                        // loop.
+                        // lifetime, however many meshes match.
                         isDoneInvokeOnStay = true;
+                        break;
                     }
                 }
             }

@@ -13,6 +13,7 @@ public class LV_Shaker : MonoBehaviour
     public Transform camTransform;
     [SerializeField] private bool isPosZStatic;
     [SerializeField] private float staticPosY;
+    private Vector3 originalPos;
 
     void Awake()
     {
@@ -24,8 +25,9 @@ public class LV_Shaker : MonoBehaviour
 
     void OnEnable()
     {
-        // Stored on enable so each shake restarts from the same length.
+        // Stored on enable so each shake restarts from the same length and place.
         fInitialDuration = shakeDuration;
+        originalPos = camTransform.localPosition;
     }
 
     void Update()
@@ -45,8 +47,8 @@ public class LV_Shaker : MonoBehaviour
     {
         if(shakeDuration > 0)
         {
-            // Offsets accumulate, so the camera drifts rather than returning to its start.
-            camTransform.localPosition += Random.insideUnitSphere * shakeAmount;
+            // Each offset is taken from the stored place, so the camera jitters around it.
+            camTransform.localPosition = originalPos + Random.insideUnitSphere * shakeAmount;
 
             // decreaseFactor 2 ends a 1 s shake in 0.5 s.
             shakeDuration -= Time.deltaTime * decreaseFactor;
@@ -57,6 +59,7 @@ public class LV_Shaker : MonoBehaviour
             // Duration is reset so the next ChangeShakeBool(true) shakes again.
             isShaking = false;
             shakeDuration = fInitialDuration;
+            camTransform.localPosition = originalPos;
 
             // Despite the name, this flag gates resetting the Y position.
             if(isPosZStatic)

@@ -60,11 +60,11 @@ public class MouseOrbitImproved : MonoBehaviour
             distance = Mathf.Clamp(distance - Input.GetAxis("Mouse ScrollWheel") * 5, distanceMin, distanceMax);
             // Prevent seeing behind walls by moving closer to the target if an object is between
             RaycastHit hit;
-            // Example: distance 5 with a hit 2 units from the target leaves 3; the shortened value
+            // Example: distance 5 with a hit 2 units from the target leaves 2; the shortened value
             // stays in the field and is where the next frame starts.
             if (Physics.Linecast(target.position, transform.position, out hit))
             {
-                distance -= hit.distance;
+                distance = hit.distance;
             }
             // The camera sits distance units behind the target along the rotated forward axis;
             // with no rotation, target at origin and distance 5 it is at (0,0,-5).

@@ -27,7 +27,7 @@ public class RQ_GOMaterialManager : MonoBehaviour
     }
 
     // Update is called once per frame
-    void Update()
+    protected virtual void Update()
     {
         SetAlpha();
     }

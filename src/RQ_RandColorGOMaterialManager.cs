@@ -33,8 +33,9 @@ public class RQ_RandColorGOMaterialManager : RQ_GOMaterialManager
     }
 
     // Update is called once per frame
-    void Update()
+    protected override void Update()
     {
+        base.Update();
         if(isToKeepChangingColorRandomly)
         {
             // Re-armed each frame, so a new random colour lands about every randColorInterval

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class RR_InvokerOnPlayerPrefsStringValue : HH_Invoker
 {
-    public void InvokerOnStringValue(string parameter = "key,value")
+    public void InvokerOnStringValue(string parameter = "key;value")
     {
         char[] delimiterChars = {';'};
         // Without a semicolon the array has one element and words[1] throws.

@@ -69,17 +69,17 @@ public class TEMP_RR_CraneGameManager : MonoBehaviour
                 }
             }
 
-            // Q and E ignore isWasdAvalable, and the hook moves hookMoveSpeed per frame, not per
-            // second, within local y -11.5 to -2.
+            // Q and E ignore isWasdAvalable, and the hook moves hookMoveSpeed per second within
+            // local y -11.5 to -2.
             if (Input.GetKey(KeyCode.Q))
             {
                 if (hookTip.localPosition.y > -11.5f)
-                    hookTip.Translate(0, -hookMoveSpeed, 0, Space.World);
+                    hookTip.Translate(0, -hookMoveSpeed * Time.deltaTime, 0, Space.World);
             }
             else if (Input.GetKey(KeyCode.E))
             {
                 if (hookTip.localPosition.y < -2f)
-                    hookTip.Translate(0, hookMoveSpeed, 0, Space.World);
+                    hookTip.Translate(0, hookMoveSpeed * Time.deltaTime, 0, Space.World);
             }
         }
 

@@ -29,23 +29,22 @@ public class TG_RotationSetter : MonoBehaviour
 
     public void ChangeLocalRotation()
     {
-        // targetRotation fills raw quaternion x, y and z, not Euler angles, and w is kept from the
-        // current rotation. The methods below also work on raw components.
-        targetGO.transform.localRotation = new Quaternion(targetRotation.x, targetRotation.y, targetRotation.z, targetGO.transform.localRotation.w);
+        // targetRotation holds Euler angles in degrees, as do the methods below.
+        targetGO.transform.localRotation = Quaternion.Euler(targetRotation);
     }
 
     public void ChangeWorldRotation()
     {
-        targetGO.transform.rotation = new Quaternion(targetRotation.x, targetRotation.y, targetRotation.z, targetGO.transform.rotation.w);
+        targetGO.transform.rotation = Quaternion.Euler(targetRotation);
     }
 
     public void ChangeWorldRotX(float newX)
     {
-        targetGO.transform.rotation = new Quaternion(newX, targetGO.transform.rotation.y, targetGO.transform.rotation.z, targetGO.transform.rotation.w);
+        targetGO.transform.rotation = Quaternion.Euler(newX, targetGO.transform.eulerAngles.y, targetGO.transform.eulerAngles.z);
     }
 
     public void AddRotYValue(float yValueToAdd)
     {
-        targetGO.transform.rotation = new Quaternion(targetGO.transform.rotation.x, targetGO.transform.rotation.y + yValueToAdd, targetGO.transform.rotation.z, targetGO.transform.rotation.w);
+        targetGO.transform.rotation = Quaternion.Euler(0f, yValueToAdd, 0f) * targetGO.transform.rotation;
     }
 }

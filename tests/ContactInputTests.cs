@@ -181,10 +181,13 @@ public class ContactInputTests : TestHelper
         int runs = 0;
         Material skin = new Material { name = "Skin" };
         Transform eye = new GameObject("Eye").transform;
-        var detector = Make<HH_VisiblePlayerDetector>("tagToBeDetected", "Player", "matToBeDetected", skin, "rayStartPosition", eye, "methods", On(() => runs++));
+        var detector = Make<HH_VisiblePlayerDetector>("tagToBeDetected", "Player", "matToBeDetected", skin, "rayStartPosition", eye, "methods", On(() => runs++), "isRecursive", true);
         Collider player = Body("Player", "Player");
         player.transform.position = new Vector3(0f, 0f, 5f);
         player.gameObject.AddComponent<SkinnedMeshRenderer>().sharedMaterial = skin;
+        SkinnedMeshRenderer hair = New<SkinnedMeshRenderer>("Hair");
+        hair.sharedMaterial = skin;
+        hair.transform.SetParent(player.transform);
         Collider wall = Body("Wall");
         wall.transform.position = new Vector3(0f, 0f, 2f);
 
@@ -422,7 +425,7 @@ public class ContactInputTests : TestHelper
         Assert.False(shooter.activeSelf);
         Assert.Equal(0f, icons[1].fillAmount);
         Steps(8, 0.25f);
-        Assert.False(shield.activeSelf);
+        Assert.False(shield.activeSelf || skills[1].activeSelf);
         Assert.Equal(0.5f, icons[1].fillAmount);
         Assert.Equal(".50", times[1].text);
         player.OnSkill2();

@@ -348,6 +348,7 @@ public class InvokerTests : TestHelper
         var invoker = Make<RR_InvokerOnPlayerPrefsStringValue>("methods", On(() => runs++), "isRecursive", true);
         invoker.InvokerOnStringValue("door;shut");
         invoker.InvokerOnStringValue("door;open");
+        invoker.InvokerOnStringValue();
         Assert.Equal(1, runs);
     }
 }

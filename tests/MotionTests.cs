@@ -86,9 +86,11 @@ public class MotionTests : TestHelper
         GameObject box = new GameObject("Box");
         Transform goal = new GameObject("Goal").transform;
         goal.position = new Vector3(0f, 5f, 5f);
-        var local = Make<HH_LocalPositionManager>("obj", box.transform, "targetPos", new Vector3(1f, 2f, 3f));
+        var local = Make<HH_LocalPositionManager>("obj", box.transform, "targetPos", new Vector3(1f, 2f, 3f), "targetRot", new Vector3(0f, 90f, 0f));
         local.SetPos();
         Near(new Vector3(1f, 2f, 3f), box.transform.localPosition);
+        local.SetRot();
+        Near(Quaternion.Euler(0f, 90f, 0f), box.transform.localRotation);
         var world = Make<HH_WorldPositionSetter>("obj", box.transform);
         world.SetYPosition(7f);
         Near(new Vector3(1f, 7f, 3f), box.transform.position);
@@ -97,10 +99,11 @@ public class MotionTests : TestHelper
         var look = Make<HH_LookatManager>("obj", box.transform, "target", goal, "isYAxisOnly", true);
         look.LookAtTarget();
         Near(Quaternion.identity, box.transform.rotation);
-        var setter = Make<TG_RotationSetter>("targetGO", box, "targetRotation", new Vector3(0.5f, 0f, 0f));
+        var setter = Make<TG_RotationSetter>("targetGO", box, "targetRotation", new Vector3(30f, 0f, 0f));
         setter.ChangeLocalRotation();
-        Assert.Equal(0.4472f, box.transform.localRotation.x, 4);
-        Assert.Equal(0.8944f, box.transform.localRotation.w, 4);
+        Near(Quaternion.Euler(30f, 0f, 0f), box.transform.localRotation);
+        setter.AddRotYValue(90f);
+        Near(Quaternion.Euler(30f, 90f, 0f), box.transform.rotation);
         var spinner = Make<HH_RotationManager>("rotationAmount", new Vector3(0f, 90f, 0f));
         Engine.Step(0.1f);
         Near(Quaternion.Euler(0f, 90f, 0f), spinner.transform.rotation);
@@ -140,13 +143,17 @@ public class MotionTests : TestHelper
     [Fact]
     public void ShakerStopsAfterItsDurationAndRestoresIt()
     {
-        var shaker = Make<LV_Shaker>("shakeDuration", 0.5f, "isShaking", true, "isPosZStatic", true, "staticPosY", 7f);
+        Random.InitState(1);
+        var shaker = Make<LV_Shaker>("shakeDuration", 2f, "isShaking", true, "isPosZStatic", true, "staticPosY", 7f);
+        for (int i = 0; i < 8; i++)
+        {
+            Engine.Step(0.25f);
+            Assert.InRange(shaker.transform.localPosition.magnitude, 0.0001f, 0.7f);
+        }
         Engine.Step(0.25f);
-        Assert.NotEqual(Vector3.zero, shaker.transform.localPosition);
-        Steps(2, 0.25f);
         Assert.False(shaker.isShaking);
-        Assert.Equal(0.5f, shaker.shakeDuration);
-        Assert.Equal(7f, shaker.transform.localPosition.y);
+        Assert.Equal(2f, shaker.shakeDuration);
+        Near(new Vector3(0f, 7f, 0f), shaker.transform.localPosition);
     }
 
     [Fact]
@@ -164,8 +171,8 @@ public class MotionTests : TestHelper
         Input.SetAxis("Mouse ScrollWheel", 0f);
         Body("Wall").transform.position = new Vector3(-5f, 0f, 0f);
         Engine.Step(0.1f);
-        Assert.Equal(10.5f, orbit.distance, 3);
-        Near(new Vector3(-10.5f, 0f, 0f), orbit.transform.position);
+        Assert.Equal(4.5f, orbit.distance, 3);
+        Near(new Vector3(-4.5f, 0f, 0f), orbit.transform.position);
     }
 
     [Fact]
@@ -214,7 +221,7 @@ public class MotionTests : TestHelper
         Engine.Step(0.1f);
         Input.SetKey(KeyCode.Space, true);
         Engine.Step(0.1f);
-        Assert.Equal(-4f, hook.localPosition.y);
+        Assert.Equal(-2.2f, hook.localPosition.y, 3);
         Assert.True(cameras[0].activeSelf);
     }
 

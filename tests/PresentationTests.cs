@@ -23,6 +23,11 @@ public class PresentationTests : TestHelper
         fader.StartFadeIn();
         Engine.Step(0.5f);
         Assert.Equal(0.5f, text.color.a);
+        fader.StartFadeOut();
+        Steps(4, 0.5f);
+        fader.StartFadeIn();
+        Engine.Step(0.5f);
+        Assert.Equal(0.25f, text.color.a);
         fader.ModifyTextAlpha(0.8f);
         fader.AddTextAlpha(0.4f);
         Assert.Equal(1.2f, text.color.a, 3);
@@ -128,7 +133,7 @@ public class PresentationTests : TestHelper
         fps.gameObject.SetActive(true);
         Steps(4, 0.25f);
         Assert.Equal(Application.version, version.text);
-        Assert.Equal("3", fps.text);
+        Assert.Equal("4", fps.text);
         Input.SetKey(KeyCode.P, true);
         Engine.Step(0.25f);
         Assert.False(fps.enabled);
@@ -179,6 +184,8 @@ public class PresentationTests : TestHelper
         Steps(4, 0.25f);
         Assert.Equal(0f, slider.value);
 
+        Make<HH_SoundVolumeSetter>();
+        Assert.Equal(1f, AudioListener.volume);
         PlayerPrefs.SetFloat("SoundVolume", 0.3f);
         var volume = Make<HH_SoundVolumeSetter>("slider", slider);
         Assert.Equal(0.3f, AudioListener.volume);
@@ -259,6 +266,9 @@ public class PresentationTests : TestHelper
         var first = parent.transform.GetChild(0).GetComponent<RQ_RandColorGOMaterialManager>();
         first.SwitchToRandomColor();
         Assert.NotEqual(Color.white, first.GetComponent<MeshRenderer>().material.color);
+        first.FadeMaterialColor(-0.1f);
+        Engine.Step(0.05f);
+        Assert.Equal(0.9f, first.GetComponent<MeshRenderer>().material.color.a, 3);
 
         int cleared = 0;
         Text progress = New<Text>("Progress");
@@ -304,6 +314,8 @@ public class PresentationTests : TestHelper
         manager.ChangeParamToBeModified("blend");
         manager.SetAnimFloat(0.5f);
         Assert.Equal(0.5f, animator.GetFloat("blend"));
+        manager.StopAnimator();
+        Assert.Equal(0f, animator.speed);
         manager.ChangeAnimSpeed(2f);
         RuntimeAnimatorController controller = new RuntimeAnimatorController();
         Avatar avatar = new Avatar();

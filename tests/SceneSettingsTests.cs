@@ -211,10 +211,10 @@ public class SceneSettingsTests : TestHelper
         localization.SetLangAsDefaultFlag();
         Assert.Equal(5, PlayerPrefs.GetInt("LangFlag"));
 
+        Make<TEMP_PlayerPrefsSetterForMapSelector>();
         Make<TEMP_LangFlagInitializer>();
         Engine.Step(0.1f);
         Assert.Equal("EN", PlayerPrefs.GetString("gameLang"));
-        Make<TEMP_PlayerPrefsSetterForMapSelector>();
         Assert.Equal("EM_2_Candle", PlayerPrefs.GetString("DoSaveSlot"));
         Assert.Equal(1, PlayerPrefs.GetInt("isFirstTime"));
 

@@ -19,11 +19,6 @@ namespace UnityEngine
         public bool GetBool(string name) => values.TryGetValue(name, out object value) && value is bool b && b;
         public void SetFloat(string name, float value) => values[name] = value;
         public float GetFloat(string name) => values.TryGetValue(name, out object value) && value is float f ? f : 0f;
-
-        // There is no recorded playback to stop here.
-        public void StopPlayback()
-        {
-        }
     }
 
     public class AnimatorControllerParameter

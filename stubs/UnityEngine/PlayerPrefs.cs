@@ -13,9 +13,9 @@ namespace UnityEngine
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteAll() => values.Clear();
 
-        // A missing key, or one saved as another type, reads 0, 0f or "".
+        // A missing key, or one saved as another type, reads 0, the given float default (0f) or "".
         public static int GetInt(string key) => values.TryGetValue(key, out object value) && value is int i ? i : 0;
-        public static float GetFloat(string key) => values.TryGetValue(key, out object value) && value is float f ? f : 0f;
+        public static float GetFloat(string key, float defaultValue = 0f) => values.TryGetValue(key, out object value) && value is float f ? f : defaultValue;
         public static string GetString(string key) => values.TryGetValue(key, out object value) && value is string s ? s : "";
     }
 }
