@@ -7,14 +7,14 @@ public class FpsChecker : MonoBehaviour
 {
     private int frameCount;
     private float elapsedTime;
-    private Text bpmDisplay;
+    private Text fpsDisplay;
     [SerializeField]
     private bool isToggledOnInput;
 
     void OnEnable()
     {
         // Needs a Text on the same GameObject.
-        bpmDisplay = GetComponent<Text>();
+        fpsDisplay = GetComponent<Text>();
         frameCount = 0;
     }
     // Count and on one second passage, update text on canvas and reset count
@@ -28,14 +28,14 @@ public class FpsChecker : MonoBehaviour
         {
             elapsedTime = 0;
 
-            bpmDisplay.text = frameCount.ToString();
+            fpsDisplay.text = frameCount.ToString();
             frameCount = 0;
         }
 
         if (isToggledOnInput == true && Input.GetKeyDown(KeyCode.P) == true)
         {
             // Only the Text is hidden; counting goes on.
-            bpmDisplay.enabled = !bpmDisplay.enabled;
+            fpsDisplay.enabled = !fpsDisplay.enabled;
         }
     }
 }

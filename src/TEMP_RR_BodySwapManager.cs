@@ -28,8 +28,8 @@ public class TEMP_RR_BodySwapManager : RR_InvokerOnChildActivation
         // triggered child's parent.
         playerForSwapGO.position = transform.Find("OldBodyRelocationPosition").position;
         
-        HH_AnimatorManager animator = playerForSwapGO.GetComponent<HH_AnimatorManager>();
-        animator.SetOnlyThisBoolTrue("isDizzy");
+        HH_AnimatorManager animatorManager = playerForSwapGO.GetComponent<HH_AnimatorManager>();
+        animatorManager.SetOnlyThisBoolTrue("isDizzy");
 
         newPlayableCharacter.SetActive(true);
         followingCam.Follow = newPlayableCharacter.transform;
