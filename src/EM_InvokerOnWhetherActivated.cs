@@ -11,7 +11,7 @@ public class EM_InvokerOnWhetherActivated : HH_Invoker
     public void InvokeIfActivated()
     {
         // activeSelf ignores parents, so this fires even under an inactive parent.
-        if (null != obj && obj.gameObject.activeSelf)
+        if (null != obj && obj.activeSelf)
         {
             InvokeMethods();
         }

@@ -22,7 +22,7 @@ public class HH_LocalPositionManager : MonoBehaviour
     public virtual void SetPos()
     {
         // Both position and rotation act in parent space, not world space.
-        obj.localPosition = new Vector3(targetPos.x, targetPos.y, targetPos.z);
+        obj.localPosition = targetPos;
     }
 
     public void SetPosY()

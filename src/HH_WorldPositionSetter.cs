@@ -9,17 +9,17 @@ public class HH_WorldPositionSetter : MonoBehaviour
 
     public void SetPosition(Vector3 newPos)
     {
-        obj.transform.position = newPos;
+        obj.position = newPos;
     }
 
     public void SetYPosition(float newYPos)
     {
-        obj.transform.position = new Vector3(obj.transform.position.x, newYPos, obj.transform.position.z);
+        obj.position = new Vector3(obj.position.x, newYPos, obj.position.z);
     }
 
     public void SetPosition(GameObject targetGo)
     {
-        obj.transform.position = targetGo.transform.position;
+        obj.position = targetGo.transform.position;
     }
 
     /// <summary>
@@ -27,6 +27,6 @@ public class HH_WorldPositionSetter : MonoBehaviour
     /// </summary>
     public void SetXYPosition(GameObject targetGo)
     {
-        obj.transform.position = new Vector3(targetGo.transform.position.x, targetGo.transform.position.y, obj.transform.position.z);
+        obj.position = new Vector3(targetGo.transform.position.x, targetGo.transform.position.y, obj.position.z);
     }
 }

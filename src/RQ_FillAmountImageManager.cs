@@ -78,7 +78,7 @@ public class RQ_FillAmountImageManager : RQ_ImageManager
                     // Runs after the reset on the final frame, so the texts then show the whole
                     // leadTime again; "#.00" prints values under one without a leading zero, such
                     // as ".50".
-                    textsRemainingTime[i].text = ((leadTimeForFillingImage - elapsedTimeForFillingImage)).ToString("#.00");
+                    textsRemainingTime[i].text = (leadTimeForFillingImage - elapsedTimeForFillingImage).ToString("#.00");
                 }
             }
         }
@@ -105,7 +105,7 @@ public class RQ_FillAmountImageManager : RQ_ImageManager
             {
                 for(int i = 0; i < textsRemainingTime.Length; i++)
                 {
-                    textsRemainingTime[i].text = ((leadTimeForExhaustingImage - elapsedTimeForExhaustingImage)).ToString("#.00");
+                    textsRemainingTime[i].text = (leadTimeForExhaustingImage - elapsedTimeForExhaustingImage).ToString("#.00");
                 }
             }
         }

@@ -31,19 +31,19 @@ public class TEMP_ButtonBlocker : MonoBehaviour
             {
                 // Typed letters count only when they are the frame's whole inputString; gamepad
                 // buttons are matched by their input names.
-                if(Input.inputString.ToString().ToUpper() == "B" || Input.GetButtonDown("Fire2"))
+                if(Input.inputString.ToUpper() == "B" || Input.GetButtonDown("Fire2"))
                 {
                     BlockInput();
                     // string.Replace returns a new string and the result is dropped, so
                     // inputString is left as it was.
                     Input.inputString.Replace("b", "");
                 }
-                else if(Input.inputString.ToString().ToUpper() == "X" || Input.GetButtonDown("Fire3"))
+                else if(Input.inputString.ToUpper() == "X" || Input.GetButtonDown("Fire3"))
                 {
                     BlockInput();
                     Input.inputString.Replace("x", "");
                 }
-                else if(Input.inputString.ToString().ToUpper() == "Y" || Input.GetButtonDown("Jump"))
+                else if(Input.inputString.ToUpper() == "Y" || Input.GetButtonDown("Jump"))
                 {
                     BlockInput();
                     Input.inputString.Replace("y", "");
@@ -51,17 +51,17 @@ public class TEMP_ButtonBlocker : MonoBehaviour
             }
             else if(KeyCode.B == answerKeyCode)
             {
-                if(Input.inputString.ToString().ToUpper() == "A" || Input.GetButtonDown("Fire1"))
+                if(Input.inputString.ToUpper() == "A" || Input.GetButtonDown("Fire1"))
                 {
                     BlockInput();
                     Input.inputString.Replace("a", "");
                 }
-                else if(Input.inputString.ToString().ToUpper() == "X" || Input.GetButtonDown("Fire3"))
+                else if(Input.inputString.ToUpper() == "X" || Input.GetButtonDown("Fire3"))
                 {
                     BlockInput();
                     Input.inputString.Replace("x", "");
                 }
-                else if(Input.inputString.ToString().ToUpper() == "Y" || Input.GetButtonDown("Jump"))
+                else if(Input.inputString.ToUpper() == "Y" || Input.GetButtonDown("Jump"))
                 {
                     BlockInput();
                     Input.inputString.Replace("y", "");
@@ -69,17 +69,17 @@ public class TEMP_ButtonBlocker : MonoBehaviour
             }
             else if(KeyCode.X == answerKeyCode)
             {
-                if(Input.inputString.ToString().ToUpper() == "B" || Input.GetButtonDown("Fire2"))
+                if(Input.inputString.ToUpper() == "B" || Input.GetButtonDown("Fire2"))
                 {
                     BlockInput();
                     Input.inputString.Replace("b", "");
                 }
-                else if(Input.inputString.ToString().ToUpper() == "A" || Input.GetButtonDown("Fire1"))
+                else if(Input.inputString.ToUpper() == "A" || Input.GetButtonDown("Fire1"))
                 {
                     BlockInput();
                     Input.inputString.Replace("a", "");
                 }
-                else if(Input.inputString.ToString().ToUpper() == "Y" || Input.GetButtonDown("Jump"))
+                else if(Input.inputString.ToUpper() == "Y" || Input.GetButtonDown("Jump"))
                 {
                     BlockInput();
                     Input.inputString.Replace("y", "");
@@ -87,17 +87,17 @@ public class TEMP_ButtonBlocker : MonoBehaviour
             }
             else if(KeyCode.Y == answerKeyCode)
             {
-                if(Input.inputString.ToString().ToUpper() == "B" || Input.GetButtonDown("Fire2"))
+                if(Input.inputString.ToUpper() == "B" || Input.GetButtonDown("Fire2"))
                 {
                     BlockInput();
                     Input.inputString.Replace("b", "");
                 }
-                else if(Input.inputString.ToString().ToUpper() == "X" || Input.GetButtonDown("Fire3"))
+                else if(Input.inputString.ToUpper() == "X" || Input.GetButtonDown("Fire3"))
                 {
                     BlockInput();
                     Input.inputString.Replace("x", "");
                 }
-                else if(Input.inputString.ToString().ToUpper() == "A" || Input.GetButtonDown("Fire1"))
+                else if(Input.inputString.ToUpper() == "A" || Input.GetButtonDown("Fire1"))
                 {
                     BlockInput();
                     Input.inputString.Replace("a", "");

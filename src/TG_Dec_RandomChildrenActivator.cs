@@ -32,7 +32,7 @@ public class TG_Dec_RandomChildrenActivator : MonoBehaviour
             if (!listOfIndexToActivate.Contains(newIndex))        //Activate children randomly by generating random number
             {
                 listOfIndexToActivate.Add(newIndex);
-                listChildren[newIndex].gameObject.SetActive(true);
+                listChildren[newIndex].SetActive(true);
             }
         }
         listOfIndexToActivate.Clear();
