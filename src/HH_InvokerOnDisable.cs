@@ -2,7 +2,7 @@ using UnityEngine;
 
 // <InvokerOnDisable>
 // want to do something when this obj disable
-// set conditions through the editorű
+// set conditions through the editor
 // attach this component onto the target
 
 public class HH_InvokerOnDisable : HH_Invoker

@@ -29,8 +29,8 @@ public class RQ_TEMP_EndingSceneTileController : MonoBehaviour
                     isToDeactivateSelf = true;
                 }
 
-                // 0.5 × 5 gives 2.5 s after the touch, that is 2 s after the retag.
-                if(isToDeactivateSelf && elapsedTime >= 0.5f * 5f) // 待機時間分の追加時間が経過した
+                // waitTime × 5 gives 2.5 s after the touch, that is 2 s after the retag.
+                if(isToDeactivateSelf && elapsedTime >= waitTime * 5f) // 待機時間分の追加時間が経過した
                 {
                     gameObject.SetActive(false);
                 }

@@ -20,7 +20,7 @@ public class RR_InvokerOnFixedTime : HH_Invoker
 
     void FixedUpdate()
     {
-        // Unscaled, so pausing with Time.timeScale = 0 does not stop the timer.
+        // Unscaled, so a slower time scale does not slow the timer; at 0 no fixed step runs.
         elapsedTime += Time.fixedUnscaledDeltaTime;
         if(elapsedTime >= waitTime && !GetIsInvoked())
         {

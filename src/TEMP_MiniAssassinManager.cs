@@ -17,7 +17,7 @@ public class TEMP_MiniAssassinManager : MonoBehaviour
     public void GetUpperCut()
     {
         GetComponent<HH_InvokerOnTime>().enabled = false;
-                GetComponent<HH_InvokerOnTimeWithNoInherit>().enabled = false;
+        GetComponent<HH_InvokerOnTimeWithNoInherit>().enabled = false;
         // A single force of 200 along local up; its effect depends on the Rigidbody's mass.
         GetComponent<Rigidbody>().AddForce(transform.up * 200f);
         GetComponent<LV_ObjMover>().enabled = false;
